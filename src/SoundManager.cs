@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class SoundManager : MonoBehaviour {
+
+	public AudioSource MainMenuSound;
+	public AudioSource LevelFailedSound;
+	public AudioSource ButtonClickSound;
+
+	public void MainMenuSoundPlay(){
+		MainMenuSound.Play ();
+	}
+
+	public void MainMenuSoundStop(){
+		MainMenuSound.Stop ();
+	}
+
+	public void LevelFailedSoundPlay(){
+		LevelFailedSound.Play ();
+	}
+
+	public void ButtonClickSoundPlay(){
+		ButtonClickSound.Play ();
+	}
+}
