@@ -18,11 +18,9 @@ public class LevelFailed : MonoBehaviour
 		
 	}
 
-	/// <summary>
-	/// Only logs the contact. No screen is shown from here.
-	/// </summary>
 	void OnTriggerEnter (Collider obj)
 	{
 		Debug.Log ("Trigger enter for game failed");
+		gpc.ShowLevelFailedScreen ();
 	}
 }
