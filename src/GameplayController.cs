@@ -60,6 +60,7 @@ public class GameplayController : MonoBehaviour {
 		}
         SetCamAngle();
 		if (SelectedLevel.isSetMaterail == true) {
+			SetMaterial ();
 		}
 		if (SelectedLevel.attachCarriage == true) {
 			AttachCarriage ();

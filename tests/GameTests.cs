@@ -171,4 +171,17 @@ public class GameTests {
 		Assert.Contains ("MainMenuMusic stops\nMainMenuMusic plays\n", PlayLevel (0, "stopBackGroundMusic", "PlayBackGroundMusic"));
 		Assert.True (Find ("MainMenuMusic").GetComponent<AudioSource> ().isPlaying);
 	}
+
+	[Fact]
+	public void DrivingIntoTheFailZoneFailsTheLevel () {
+		Assert.Contains ("Trigger enter for game failed\nLevelFailedSound plays\nlevel failed form gpc\nlevelFailedScreen shown\n", PlayLevel (0, "enter FailZone Player"));
+	}
+
+	[Fact]
+	public void ALevelWithAMaterialPaintsTheCarOrDirtiesTheBus () {
+		PlayLevel (0);
+		Assert.Equal ("CarPaint0", Find ("CarBody").GetComponent<Renderer> ().sharedMaterial.name);
+		PlayLevel (1);
+		Assert.Equal ("BusDirty", Find ("BusBody").GetComponent<Renderer> ().sharedMaterial.mainTexture.name);
+	}
 }
