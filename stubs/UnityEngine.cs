@@ -34,8 +34,8 @@ namespace UnityEngine {
 			Time.deltaTime = seconds * Time.timeScale;
 			Func<MonoBehaviour, bool> live = b => b.gameObject.activeInHierarchy && objects.Contains (b.gameObject);
 			List<MonoBehaviour> behaviours = objects.SelectMany (o => o.components).OfType<MonoBehaviour> ().ToList ();
-			foreach (MonoBehaviour b in behaviours.Where (b => !b.started).ToList ()) {
-				if (live (b)) {
+			foreach (MonoBehaviour b in behaviours) {
+				if (!b.started && live (b)) {
 					b.started = true;
 					Send (b, "Start", null);
 				}
