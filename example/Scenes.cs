@@ -22,6 +22,7 @@ public static class Scenes {
 		SoundManager sm = Add<SoundManager> ("SoundManager");
 		sm.MainMenuSound = Add<AudioSource> ("MainMenuMusic", sm.gameObject);
 		sm.LevelFailedSound = Add<AudioSource> ("LevelFailedSound", sm.gameObject);
+		sm.LevelCompleteSound = Add<AudioSource> ("LevelCompleteSound", sm.gameObject);
 		sm.ButtonClickSound = Add<AudioSource> ("ButtonClickSound", sm.gameObject);
 		return sm;
 	}

@@ -44,6 +44,11 @@ public class AdsInitializerMainScript : MonoBehaviour
 	 ********************************************************************************************/
 	void RequestBanner()
 	{
+		// The banner is static and outlasts the scene, so the one from an earlier Start goes first.
+		if (bannerView != null)
+		{
+			bannerView.Destroy();
+		}
 		bannerView = new BannerView(adUnitIdBanner, AdSize.SmartBanner, AdPosition.Top);
 
 		AdRequest request = new AdRequest.Builder().Build();
@@ -64,8 +69,11 @@ public class AdsInitializerMainScript : MonoBehaviour
 	 ********************************************************************************************/
 	static void requestAdmobInterstitial()
 	{
-		// Each call replaces the static reference with a new InterstitialAd; the previous one is
-		// not destroyed here.
+		// Each call replaces the static reference with a new InterstitialAd, destroying the previous one.
+		if (interstitial != null)
+		{
+			interstitial.Destroy();
+		}
 		interstitial = new InterstitialAd(adUnitIdInterstitial);
 
 		AdRequest request = new AdRequest.Builder().Build();

@@ -191,7 +191,7 @@ public class GameplayController : MonoBehaviour {
 
 
 	public void ShowLevelCompelteScreen(){
-		sm.LevelFailedSoundPlay ();
+		sm.LevelCompleteSoundPlay ();
 		Debug.Log ("level complete form gpc");
 		Debug.Log ("in level compelte Screen");
 		levelCompleteScreen.gameObject.SetActive (true);
@@ -295,7 +295,7 @@ public class GameplayController : MonoBehaviour {
 	public void ResetPlayer()
 	{
 		SelectedCar.transform.position = new Vector3 (SelectedCar.transform.position.x, SelectedCar.transform.position.y + 5, SelectedCar.transform.position.z);
-		SelectedCar.transform.rotation = new Quaternion(0, SelectedCar.transform.rotation.y,0, 0);
+		SelectedCar.transform.rotation = Quaternion.Euler(0, SelectedCar.transform.eulerAngles.y, 0);
 	}
 
 	public void LevelEnableObjectsAfterCutScene()

@@ -4,6 +4,7 @@ public class SoundManager : MonoBehaviour {
 
 	public AudioSource MainMenuSound;
 	public AudioSource LevelFailedSound;
+	public AudioSource LevelCompleteSound;
 	public AudioSource ButtonClickSound;
 
 	public void MainMenuSoundPlay(){
@@ -16,6 +17,10 @@ public class SoundManager : MonoBehaviour {
 
 	public void LevelFailedSoundPlay(){
 		LevelFailedSound.Play ();
+	}
+
+	public void LevelCompleteSoundPlay(){
+		LevelCompleteSound.Play ();
 	}
 
 	public void ButtonClickSoundPlay(){

@@ -34,6 +34,10 @@ namespace GoogleMobileAds.Api {
 		public void Show () {
 			Debug.Log ("AdMob banner " + adUnitId + " shown at the " + position);
 		}
+
+		public void Destroy () {
+			Debug.Log ("AdMob banner " + adUnitId + " destroyed");
+		}
 	}
 
 	public class InterstitialAd {
@@ -54,6 +58,10 @@ namespace GoogleMobileAds.Api {
 
 		public void Show () {
 			Debug.Log ("AdMob interstitial " + adUnitId + " shown");
+		}
+
+		public void Destroy () {
+			loaded = false;
 		}
 	}
 }

@@ -162,6 +162,16 @@ namespace UnityEngine {
 		public Vector3 position;
 		public Quaternion rotation;
 		public Transform parent;
+
+		/// The rotation as angles in degrees about x, y and z, applied z first, then x, then y.
+		public Vector3 eulerAngles {
+			get {
+				Quaternion q = rotation;
+				return new Vector3 ((float) (Math.Asin (Math.Clamp (2 * (q.w * q.x - q.y * q.z), -1f, 1f)) * 180 / Math.PI),
+					(float) (Math.Atan2 (2 * (q.x * q.z + q.w * q.y), 1 - 2 * (q.x * q.x + q.y * q.y)) * 180 / Math.PI),
+					(float) (Math.Atan2 (2 * (q.x * q.y + q.w * q.z), 1 - 2 * (q.x * q.x + q.z * q.z)) * 180 / Math.PI));
+			}
+		}
 		List<Transform> children = new List<Transform> ();
 
 		public Transform GetChild (int index) {
@@ -197,6 +207,14 @@ namespace UnityEngine {
 			this.y = y;
 			this.z = z;
 			this.w = w;
+		}
+
+		/// The rotation by z, then x, then y degrees.
+		public static Quaternion Euler (float x, float y, float z) {
+			double hx = x * Math.PI / 360, hy = y * Math.PI / 360, hz = z * Math.PI / 360;
+			double sx = Math.Sin (hx), cx = Math.Cos (hx), sy = Math.Sin (hy), cy = Math.Cos (hy), sz = Math.Sin (hz), cz = Math.Cos (hz);
+			return new Quaternion ((float) (cy * sx * cz + sy * cx * sz), (float) (sy * cx * cz - cy * sx * sz),
+				(float) (cy * cx * sz - sy * sx * cz), (float) (cy * cx * cz + sy * sx * sz));
 		}
 	}
 

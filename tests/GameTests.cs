@@ -37,6 +37,7 @@ public class GameTests {
 	public void TheMenuStartsTheAdsAndInitializesUnityAdsOnce () {
 		string output = Play ("PlayClick", "LevelClick 0", "BackToMainMenu");
 		Assert.Equal (2, Count (output, "AdMob banner YOUR_ADMOB_BANNER_UNIT_ID shown at the Top"));
+		Assert.Contains ("Scene MainMenu loaded\nAdMob banner YOUR_ADMOB_BANNER_UNIT_ID destroyed\nAdMob banner YOUR_ADMOB_BANNER_UNIT_ID shown at the Top\n", output);
 		Assert.True (AdsInitializerMainScript.interstitial.IsLoaded ());
 		Assert.Equal (2, Count (output, "Chartboost mediation AdMob 1.0"));
 		Assert.True (Advertisement.isInitialized);
@@ -156,6 +157,10 @@ public class GameTests {
 	public void TheCarriageIsAttachedAndResetPlayerLiftsTheCar () {
 		Assert.Contains ("CarCarriage shown\n", PlayLevel (0, "ResetPlayer"));
 		Assert.Equal (5, Find ("Car").transform.position.y);
+		Find ("Car").transform.rotation = Quaternion.Euler (0, 90, 180);
+		UnityEngine.Object.FindObjectOfType<GameplayController> ().ResetPlayer ();
+		Quaternion upright = Find ("Car").transform.rotation;
+		Assert.Equal (new [] { 0, 0.7071, 0, 0.7071 }, new double[] { upright.x, upright.y, upright.z, upright.w }.Select (v => Math.Round (v, 4)));
 	}
 
 	[Fact]
